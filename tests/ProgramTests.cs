@@ -57,6 +57,8 @@ namespace ImportExportXML.Tests
             Okno.Kliknij(okno, "btnZaladuj");
             Assert.Equal("<Tablica><Pozycja /></Tablica>", tresc.Text);
             Okno.Kliknij(okno, "btnZamknij");
+            // Application.Exit posts a quit message; pumping it here keeps it from ending the
+            // message loops of the tests that follow.
             Application.DoEvents();
             Assert.False(okno.Visible);
             File.Delete(plik);
