@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -29,18 +30,15 @@ namespace ImportExportXML.Tests
             using (FbConnection conn = new FbConnection(aPolaczenie + ";Pooling=false"))
             {
                 conn.Open();
-                if (!aSql.StartsWith("select") && !aSql.StartsWith("SELECT")) { new FbCommand(aSql, conn).ExecuteNonQuery(); return null; }
+                List<object[]> wiersze = new List<object[]>();
                 using (FbDataReader reader = new FbCommand(aSql, conn).ExecuteReader())
-                {
-                    var wiersze = new System.Collections.Generic.List<object[]>();
                     while (reader.Read())
                     {
                         object[] wiersz = new object[reader.FieldCount];
                         reader.GetValues(wiersz);
                         wiersze.Add(wiersz);
                     }
-                    return wiersze.ToArray();
-                }
+                return wiersze.ToArray();
             }
         }
 
