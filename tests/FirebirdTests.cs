@@ -64,8 +64,10 @@ namespace ImportExportXML.Tests
                     Okno.Kliknij(forma, "btnPolacz");
                     ListBox tablice = Okno.Znajdz<ListBox>(forma, "lbTablice");
                     tablice.SelectedIndex = tablice.Items.Cast<object>().ToList().FindIndex(t => t.ToString().Trim() == tablica);
-                    Assert.Equal(new[] { "NAZWA", "DZIEN", "CHWILA" }, Okno.Znajdz<ListBox>(forma, "lbPola").Items.Cast<object>().Select(p => p.ToString().Trim()));
-                    Assert.Equal(new[] { "TEXT", "DATE", "TIMESTAMP" }, Okno.Znajdz<ListBox>(forma, "lbTypyPol").Items.Cast<object>().Select(p => p.ToString()));
+                    // The field query gives no order, so the fields are checked by name.
+                    var typy = Okno.Znajdz<ListBox>(forma, "lbPola").Items.Cast<object>().Select(p => p.ToString().Trim())
+                                   .Zip(Okno.Znajdz<ListBox>(forma, "lbTypyPol").Items.Cast<object>(), (p, t) => p + " " + t).OrderBy(p => p);
+                    Assert.Equal(new[] { "CHWILA TIMESTAMP", "DZIEN DATE", "NAZWA TEXT" }, typy);
                     Okno.Znajdz<TextBox>(forma, "tbSciezkaPlikuXML").Text = plik;
                     Assert.Equal(new[] { "Eksport" }, Okno.Kliknij(forma, "btnEksportuj"));
                 }

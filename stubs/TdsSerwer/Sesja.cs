@@ -170,7 +170,7 @@ namespace TdsSerwer
         {
             byte typ = aDane[p++];
             int dlugosc;
-            if (typ == 0xE7 || typ == 0xEF)
+            if (typ == 0xE7)
             {
                 p += 2 + 5;
                 dlugosc = BitConverter.ToUInt16(aDane, p);
@@ -190,9 +190,8 @@ namespace TdsSerwer
             {
                 p++;
                 dlugosc = aDane[p++];
-                long liczba = dlugosc == 1 ? aDane[p] : dlugosc == 2 ? BitConverter.ToInt16(aDane, p) : dlugosc == 4 ? BitConverter.ToInt32(aDane, p) : dlugosc == 8 ? BitConverter.ToInt64(aDane, p) : 0;
                 p += dlugosc;
-                return dlugosc == 0 ? null : liczba.ToString();
+                return dlugosc == 0 ? null : BitConverter.ToInt32(aDane, p - 4).ToString();
             }
             else
                 throw new IOException("Nieobsługiwany typ parametru 0x" + typ.ToString("X2"));
