@@ -95,7 +95,7 @@ namespace ImportExportXML.Tests
                 "<NAZWA><Wartosc>Łódź</Wartosc><TypPola>nvarchar</TypPola><DlugPola>20</DlugPola><IlePoPrzecinku></IlePoPrzecinku></NAZWA>" +
                 "<DZIEN><Wartosc>2024-03-01</Wartosc><TypPola>date</TypPola><DlugPola></DlugPola><IlePoPrzecinku></IlePoPrzecinku></DZIEN></Pozycja>" +
                 "<Pozycja><ID><Wartosc>2</Wartosc><TypPola>int</TypPola><DlugPola></DlugPola><IlePoPrzecinku></IlePoPrzecinku></ID>" +
-                "<NAZWA><Wartosc>O'Brien</Wartosc><TypPola>nvarchar</TypPola><DlugPola>20</DlugPola><IlePoPrzecinku></IlePoPrzecinku></NAZWA>" +
+                "<NAZWA><Wartosc>O'Brien, Jan</Wartosc><TypPola>nvarchar</TypPola><DlugPola>20</DlugPola><IlePoPrzecinku></IlePoPrzecinku></NAZWA>" +
                 "<DZIEN><Wartosc>2023-12-31</Wartosc><TypPola>date</TypPola><DlugPola></DlugPola><IlePoPrzecinku></IlePoPrzecinku></DZIEN></Pozycja>" +
                 "</" + tablica + ">");
             using (frmMain okno = Okno.Otworz())
@@ -109,7 +109,7 @@ namespace ImportExportXML.Tests
                 {
                     Assert.Equal(new[] { "Import" }, Okno.Kliknij(forma, "btnImportuj"));
                     object[][] wiersze = Wykonaj(polaczenie, "SELECT ID, NAZWA, DZIEN FROM " + tablica + " ORDER BY ID");
-                    Assert.Equal(new[] { new object[] { 1, "Łódź", new DateTime(2024, 3, 1) }, new object[] { 2, "O'Brien", new DateTime(2023, 12, 31) } }, wiersze);
+                    Assert.Equal(new[] { new object[] { 1, "Łódź", new DateTime(2024, 3, 1) }, new object[] { 2, "O'Brien, Jan", new DateTime(2023, 12, 31) } }, wiersze);
                 }
                 finally
                 {

@@ -51,6 +51,8 @@ namespace ImportExportXML.Tests
             using (frmMain okno = Okno.Otworz())
             {
                 Form forma = Formularz(okno, "pnlDane");
+                // With one pooled connection, every step must give its connection back.
+                Okno.Znajdz<TextBox>(forma, "tbPolaczenie").Text += ";Max Pool Size=1;Connect Timeout=2";
                 Okno.Kliknij(forma, "btnPolacz");
                 ListBox tablice = Okno.Znajdz<ListBox>(forma, "lbTablice");
                 tablice.SelectedItem = "Klienci";
@@ -58,6 +60,7 @@ namespace ImportExportXML.Tests
                 Assert.Equal(new[] { "", "50", "30", "" }, Okno.Znajdz<ListBox>(forma, "lbDlugosciPol").Items.Cast<object>().Select(p => p.ToString()));
                 Okno.Znajdz<TextBox>(forma, "tbSciezkaPlikuXML").Text = plik;
                 Assert.Equal(new[] { "Eksport" }, Okno.Kliknij(forma, "btnEksportuj"));
+                Assert.Empty(Okno.Kliknij(forma, "btnPolacz"));
             }
             XElement xml = XElement.Load(plik);
             File.Delete(plik);
@@ -72,18 +75,19 @@ namespace ImportExportXML.Tests
         {
             string nowa = "Nowa" + Guid.NewGuid().ToString("N").Substring(0, 8);
             string zIdentity = "ZIdentity" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string identityNaKoncu = "IdentityNaKoncu" + Guid.NewGuid().ToString("N").Substring(0, 8);
             string plik = Path.GetTempFileName();
             using (frmMain okno = Okno.Otworz())
             {
                 Form forma = Formularz(okno, "pnlDaneImportu");
                 string polaczenie = Okno.Znajdz<TextBox>(forma, "tbPolaczenie").Text;
                 Okno.Znajdz<TextBox>(forma, "tbSciezkaPlikuXML").Text = plik;
-                string wiersze = Pozycja(Pole("Id", "7", "int", ""), Pole("Nazwa", "Łódź", "nvarchar", "20"), Pole("Dzien", "2024-03-01", "date", "")) +
-                                 Pozycja(Pole("Id", "8", "int", ""), Pole("Nazwa", "O'Brien", "nvarchar", "20"), Pole("Dzien", "2023-12-31", "date", ""));
+                string wiersze = Pozycja(Pole("Id", "7", "int", ""), Pole("Nazwa", "Łódź", "nvarchar", "-1"), Pole("Dzien", "2024-03-01", "date", "")) +
+                                 Pozycja(Pole("Id", "8", "int", ""), Pole("Nazwa", "O'Brien", "nvarchar", "-1"), Pole("Dzien", "2023-12-31", "date", ""));
 
                 File.WriteAllText(plik, "<" + nowa + ">" + wiersze + "</" + nowa + ">");
                 Okno.Kliknij(forma, "btnWczytaj");
-                Assert.Equal(new[] { "INT", "NVARCHAR(20)", "DATE" }, Okno.Znajdz<ListBox>(forma, "lbTypyPol").Items.Cast<object>().Select(p => p.ToString()));
+                Assert.Equal(new[] { "INT", "NVARCHAR(MAX)", "DATE" }, Okno.Znajdz<ListBox>(forma, "lbTypyPol").Items.Cast<object>().Select(p => p.ToString()));
                 Assert.Equal(new[] { "Import" }, Okno.Kliknij(forma, "btnImportuj"));
                 Assert.Equal(new[] { new[] { "7", "Łódź", "2024-03-01" }, new[] { "8", "O'Brien", "2023-12-31" } },
                              Wykonaj(polaczenie, "SELECT [Id], [Nazwa], [Dzien] FROM [" + nowa + "]"));
@@ -94,6 +98,13 @@ namespace ImportExportXML.Tests
                 Assert.Equal(new[] { "Import" }, Okno.Kliknij(forma, "btnImportuj"));
                 Assert.Equal(new[] { new[] { "1", "Łódź", "2024-03-01" }, new[] { "2", "O'Brien", "2023-12-31" } },
                              Wykonaj(polaczenie, "SELECT [Id], [Nazwa], [Dzien] FROM [" + zIdentity + "]"));
+
+                Wykonaj(polaczenie, "create table [" + identityNaKoncu + "] ([Nazwa] NVARCHAR(20), [Id] INT IDENTITY PRIMARY KEY)");
+                File.WriteAllText(plik, "<" + identityNaKoncu + ">" + Pozycja(Pole("Nazwa", "Łódź", "nvarchar", "20"), Pole("Id", "7", "int", "")) +
+                                  "</" + identityNaKoncu + ">");
+                Okno.Kliknij(forma, "btnWczytaj");
+                Assert.Equal(new[] { "Import" }, Okno.Kliknij(forma, "btnImportuj"));
+                Assert.Equal(new[] { new[] { "Łódź", "1" } }, Wykonaj(polaczenie, "SELECT [Nazwa], [Id] FROM [" + identityNaKoncu + "]"));
             }
             File.Delete(plik);
         }

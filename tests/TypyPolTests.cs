@@ -14,6 +14,7 @@ namespace ImportExportXML.Tests
         [InlineData("DECIMAL", "10", "2", "DECIMAL(10, 2)")]
         [InlineData("NVARCHAR", "40", "", "VARCHAR(40) CHARACTER SET UNICODE_FSS")]
         [InlineData("NVARCHAR", "-1", "", "BLOB SUB_TYPE TEXT")]
+        [InlineData("VARCHAR", "-1", "", "BLOB SUB_TYPE TEXT")]
         [InlineData("TEXT", "10", "0", "BLOB SUB_TYPE TEXT")]
         [InlineData("int", "", "", "")]
         [InlineData("VARYING", "20", "0", "")]
@@ -27,7 +28,8 @@ namespace ImportExportXML.Tests
         [InlineData("INTEGER", "", "", "INT")]
         [InlineData("NUMERIC", "12", "3", "NUMERIC(12, 3)")]
         [InlineData("DATETIME", "", "", "DATETIME")]
-        [InlineData("NVARCHAR", "-1", "", "NVARCHAR(-1)")]
+        [InlineData("NVARCHAR", "-1", "", "NVARCHAR(MAX)")]
+        [InlineData("VARCHAR", "-1", "", "VARCHAR(MAX)")]
         [InlineData("BLOB", "8", "0", "TEXT")]
         [InlineData("nvarchar", "50", "", "")]
         public void MsSqlMapujeNazwyTypow(string aTyp, string aRozmiar, string aSkala, string aOczekiwany)

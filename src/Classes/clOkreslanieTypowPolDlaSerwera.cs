@@ -71,7 +71,7 @@ namespace ImportExportXML.Classes
                 TypPola = "NUMERIC(" + Rozmiar.ToString() + ", " + Precyzja.ToString() + ")";
             else if (NVarChar.Contains(aTypPola.Trim()) && Rozmiar > 0)
                 TypPola = "VARCHAR(" + Rozmiar.ToString() + ") CHARACTER SET UNICODE_FSS";
-            else if (NVarChar.Contains(aTypPola.Trim()) && Rozmiar == -1)
+            else if ((NVarChar.Contains(aTypPola.Trim()) || VarChar.Contains(aTypPola.Trim())) && Rozmiar == -1)
                 TypPola = "BLOB SUB_TYPE TEXT";
             else if (NumberPrec.Contains(aTypPola.Trim()))
                 TypPola = "DOUBLE";
@@ -84,8 +84,8 @@ namespace ImportExportXML.Classes
 
         /// <summary>
         /// Maps a type name to a SQL Server column definition with the same parsing and exact-match
-        /// rules; unmatched names return an empty string. Unlike the Firebird version, a size of -1
-        /// is passed through, giving "NVARCHAR(-1)".
+        /// rules; unmatched names return an empty string. A VARCHAR or NVARCHAR size of -1 gives
+        /// "(MAX)".
         /// </summary>
         public static string OkreslTypPolaDlaMsSql(string aTypPola, string aSize = "0", string aScale = "0")
         {
@@ -162,13 +162,13 @@ namespace ImportExportXML.Classes
             else if (Char.Contains(aTypPola.Trim())) 
                 TypPola = "CHAR(" + Rozmiar.ToString() + ")";
             else if (VarChar.Contains(aTypPola.Trim()))
-                TypPola = "VARCHAR(" + Rozmiar.ToString() + ")";
+                TypPola = "VARCHAR(" + (Rozmiar == -1 ? "MAX" : Rozmiar.ToString()) + ")";
             else if (Text.Contains(aTypPola.Trim()))
                 TypPola = "TEXT";
             else if (NChar.Contains(aTypPola.Trim()))
                 TypPola = "NCHAR(" + Rozmiar.ToString() + ")";
             else if (NVarChar.Contains(aTypPola.Trim()))
-                TypPola = "NVARCHAR(" + Rozmiar.ToString() + ")";
+                TypPola = "NVARCHAR(" + (Rozmiar == -1 ? "MAX" : Rozmiar.ToString()) + ")";
             else if (NText.Contains(aTypPola.Trim()))
                 TypPola = "NTEXT";
             else if (Binary.Contains(aTypPola.Trim()))

@@ -23,6 +23,7 @@ namespace ImportExportXML.Classes.Firebird
             try
             {
                 testConnection.Open();
+                testConnection.Close();
                 rslt = true;
             }
             catch

@@ -102,11 +102,12 @@ namespace ImportExportXML.Classes.Firebird
                             // format.
                             sql += "'"+tmpDateTime.ToString("yyyy-MM-dd")+"'";
                         }
-                        else if (aRekordModele[i].FListaWartosci[p].Contains(","))
+                        else if (aRekordModele[i].FListaWartosci[p].Contains(",") && !aRekordModele[i].FListaTypowPol[p].ToUpper().Contains("CHAR")
+                                 && !aRekordModele[i].FListaTypowPol[p].ToUpper().Contains("BLOB"))
                         {
                             // Every comma is turned into a dot, e.g. "12,5" becomes '12.5', so
-                            // decimal-comma values are accepted by numeric columns; text
-                            // containing commas is changed the same way.
+                            // decimal-comma values are accepted by numeric columns; text columns
+                            // (CHAR, VARCHAR, BLOB) keep their commas.
                             sql += "'"+aRekordModele[i].FListaWartosci[p].Replace(",",".").ToString().Replace("'", "''")+"'";
                         }
                         else
@@ -120,7 +121,7 @@ namespace ImportExportXML.Classes.Firebird
                 }
             }
             catch(ArgumentException error) 
-            { throw new Exception("Nie udało się zaimportować danych do bazy docelowej! /nBłąd: "+error.Message); }
+            { throw new Exception("Nie udało się zaimportować danych do bazy docelowej! \nBłąd: "+error.Message); }
             finally
             {
                 if (connection.State == ConnectionState.Open) connection.Close();

@@ -28,6 +28,8 @@ namespace ImportExportXML.Classes.Firebird
             {
                 aListaBox.Items.Add(reader[0].ToString());
             }
+            reader.Close();
+            FConn.Close();
         }
         public static void PobierzListePolZBazyDlaTablicy(ListBox aListaPolBox, ListBox aListaTypoWPolBox, ListBox aListaDlugosciPolBox, ListBox aListaIlePoPrzecinkuPolBox, string aConnStr, string aNazwaTablicy)
         {
@@ -46,8 +48,8 @@ namespace ImportExportXML.Classes.Firebird
             pMaxChar.Size = 100;
             pMaxChar.Direction = ParameterDirection.ReturnValue;
             FbParameter pPrecyzja = new FbParameter("FIELD_SCALE", SqlDbType.NVarChar);
-            pMaxChar.Size = 100;
-            pMaxChar.Direction = ParameterDirection.ReturnValue;
+            pPrecyzja.Size = 100;
+            pPrecyzja.Direction = ParameterDirection.ReturnValue;
             FCmd.Parameters.Add(pColumnName);
             FCmd.Parameters.Add(pDataType);
             FCmd.Parameters.Add(pMaxChar);
@@ -65,6 +67,8 @@ namespace ImportExportXML.Classes.Firebird
                 aListaDlugosciPolBox.Items.Add(reader[2].ToString());
                 aListaIlePoPrzecinkuPolBox.Items.Add(reader[3].ToString());
             }
+            reader.Close();
+            FConn.Close();
         }
     }
 }

@@ -42,6 +42,8 @@ namespace ImportExportXML.Classes.MSSql
                 for (int i = 0; i <= myData.FieldCount - 1; i++)
                     aDataGridView.Rows[intnew].Cells[i].Value = myData.GetValue(i).ToString();
             }
+            myData.Close();
+            sqlConn.Close();
         }
     }
 }

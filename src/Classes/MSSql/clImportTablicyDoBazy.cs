@@ -113,7 +113,7 @@ namespace ImportExportXML.Classes.MSSql
                             ii = j;
                         }
                     }
-                    sInsert += ") values (";
+                    sInsert = sInsert.TrimEnd(',', ' ') + ") values (";
                     sqlFirebird.Parameters.Clear();
                     for (Int32 j = 0; j <= (aRekordModele[i].FListaWartosci.Count() - 1); j++)
                     {
@@ -136,7 +136,7 @@ namespace ImportExportXML.Classes.MSSql
                                 sInsert += ", ";
                         }
                     }
-                    sInsert += ")";
+                    sInsert = sInsert.TrimEnd(',', ' ') + ")";
                     sqlFirebird.CommandText = sInsert;
                     conn.Open();
                     sqlFirebird.ExecuteNonQuery();

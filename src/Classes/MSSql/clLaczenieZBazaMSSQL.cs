@@ -18,6 +18,7 @@ namespace ImportExportXML.Classes.MSSql
             try
             {
                 sqlConn.Open();
+                sqlConn.Close();
                 wynik = true;
             }
             catch

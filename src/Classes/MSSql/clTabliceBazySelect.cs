@@ -25,6 +25,8 @@ namespace ImportExportXML.Classes.MSSql
             {
                 aListaBox.Items.Add(myData[0].ToString());
             }
+            myData.Close();
+            sqlConn.Close();
         }
         
         public static void PobierzListePolZBazyDlaTablicy(ListBox aListaPolBox, ListBox aListaTypoWPolBox, ListBox aListaDlugosciPolBox, 
@@ -54,6 +56,8 @@ namespace ImportExportXML.Classes.MSSql
                 aListaTypoWPolBox.Items.Add(myData[1].ToString());
                 aListaDlugosciPolBox.Items.Add(myData[2].ToString());
             }
+            myData.Close();
+            sqlConn.Close();
         } 
     }
 }
