@@ -35,7 +35,7 @@ namespace ImportExportXML.Classes
             var Time = new List<string>() { "TIME" };
             var Decimal = new List<string>() { "DECIMAL" };
             var Float = new List<string>() { "FLOAT" };
-            var Bool = new List<string>() { "BLOB" };
+            var Blob = new List<string>() { "BLOB" };
             var Integer = new List<string>() { "INTEGER", "INT" };
             // This list is empty, so the UNICODE_FSS CHAR branch below never matches.
             var NChar = new List<string>() { };
@@ -59,7 +59,7 @@ namespace ImportExportXML.Classes
                 TypPola = "DECIMAL(" + Rozmiar.ToString() + ", " + Precyzja.ToString() + ")";
             else if (Float.Contains(aTypPola.Trim()))
                 TypPola = "FLOAT";
-            else if (Bool.Contains(aTypPola.Trim()))
+            else if (Blob.Contains(aTypPola.Trim()))
                 TypPola = "BLOB";
             else if (Integer.Contains(aTypPola.Trim()))
                 TypPola = "INTEGER";
