@@ -31,7 +31,7 @@ namespace ImportExportXML.Classes.Firebird
             reader.Close();
             FConn.Close();
         }
-        public static void PobierzListePolZBazyDlaTablicy(ListBox aListaPolBox, ListBox aListaTypoWPolBox, ListBox aListaDlugosciPolBox, ListBox aListaIlePoPrzecinkuPolBox, string aConnStr, string aNazwaTablicy)
+        public static void PobierzListePolZBazyDlaTablicy(ListBox aListaPolBox, ListBox aListaTypowPolBox, ListBox aListaDlugosciPolBox, ListBox aListaIlePoPrzecinkuPolBox, string aConnStr, string aNazwaTablicy)
         {
             FbConnection FConn = new FbConnection(aConnStr);
             // The table name must match the stored name exactly, usually upper case, since
@@ -61,7 +61,7 @@ namespace ImportExportXML.Classes.Firebird
                 aListaPolBox.Items.Add(reader[0].ToString());
                 // Type names are trimmed because the system-table CHAR values come back padded
                 // with spaces.
-                aListaTypoWPolBox.Items.Add(reader[1].ToString().Trim());
+                aListaTypowPolBox.Items.Add(reader[1].ToString().Trim());
                 // RDB$FIELD_LENGTH is the storage length in bytes, so for multi-byte character
                 // sets it can exceed the character count.
                 aListaDlugosciPolBox.Items.Add(reader[2].ToString());

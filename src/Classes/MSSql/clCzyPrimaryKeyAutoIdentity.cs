@@ -23,7 +23,7 @@ namespace ImportExportXML.Classes.MSSql
 
         public Boolean CzyPrimaryKeyAutoIdentity()
         {
-            Boolean aWynik = false;
+            Boolean wynik = false;
             String sSelect = "select count(*) from INFORMATION_SCHEMA.TABLE_CONSTRAINTS join INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE on INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE.CONSTRAINT_NAME = INFORMATION_SCHEMA.TABLE_CONSTRAINTS.CONSTRAINT_NAME where INFORMATION_SCHEMA.TABLE_CONSTRAINTS.CONSTRAINT_TYPE = 'PRIMARY KEY' and COLUMNPROPERTY(object_id(@TABLE_NAME), @COLUMN_NAME, 'IsIdentity') = 1 ";
 
             SqlConnection sqlConn = new SqlConnection(FConnectionString);
@@ -32,9 +32,9 @@ namespace ImportExportXML.Classes.MSSql
             sqlComm.Parameters.AddWithValue("@COLUMN_NAME", FNazwaKolumny);
             sqlComm.Connection = sqlConn;
             sqlComm.Connection.Open();
-            aWynik = (Convert.ToInt32(sqlComm.ExecuteScalar()) > 0);
+            wynik = (Convert.ToInt32(sqlComm.ExecuteScalar()) > 0);
             sqlComm.Connection.Close();
-            return aWynik;
+            return wynik;
         }
         
     }

@@ -38,9 +38,9 @@ namespace ImportExportXML.Classes.MSSql
             SqlDataReader myData = sqlComm.ExecuteReader();
             while (myData.Read())
             {
-                int intnew = aDataGridView.Rows.Add();
+                int wiersz = aDataGridView.Rows.Add();
                 for (int i = 0; i <= myData.FieldCount - 1; i++)
-                    aDataGridView.Rows[intnew].Cells[i].Value = myData.GetValue(i).ToString();
+                    aDataGridView.Rows[wiersz].Cells[i].Value = myData.GetValue(i).ToString();
             }
             myData.Close();
             sqlConn.Close();

@@ -90,10 +90,10 @@ namespace ImportExportXML.Classes.MSSql
 
             try
             {
-                Int32 ii = -1;
+                Int32 indeksIdentity = -1;
                 //Robimy Insert
-                SqlCommand sqlFirebird = new SqlCommand();
-                sqlFirebird.Connection = conn;
+                SqlCommand sqlComm = new SqlCommand();
+                sqlComm.Connection = conn;
                 for (Int32 i = 0; i <= (aRekordModele.Count() - 1); i++)
                 {
                     String sInsert = "Insert into " + Identyfikator(FTablica) + " (";
@@ -110,26 +110,26 @@ namespace ImportExportXML.Classes.MSSql
                         }
                         else
                         {
-                            ii = j;
+                            indeksIdentity = j;
                         }
                     }
                     sInsert = sInsert.TrimEnd(',', ' ') + ") values (";
-                    sqlFirebird.Parameters.Clear();
+                    sqlComm.Parameters.Clear();
                     for (Int32 j = 0; j <= (aRekordModele[i].FListaWartosci.Count() - 1); j++)
                     {
-                        if (j != ii)
+                        if (j != indeksIdentity)
                         {
                             String nazwaParametru = "@p" + j.ToString();
                             if (aRekordModele[i].FListaTypowPol[j].ToString().ToUpper() == "DATE")
                             {
                                 DateTime data = DateTime.Parse(aRekordModele[i].FListaWartosci[j].ToString());
                                 sInsert = sInsert + nazwaParametru;
-                                sqlFirebird.Parameters.AddWithValue(nazwaParametru, data.ToString("yyyy-MM-dd"));
+                                sqlComm.Parameters.AddWithValue(nazwaParametru, data.ToString("yyyy-MM-dd"));
                             }
                             else
                             {
                                 sInsert = sInsert + nazwaParametru;
-                                sqlFirebird.Parameters.AddWithValue(nazwaParametru, aRekordModele[i].FListaWartosci[j].ToString());
+                                sqlComm.Parameters.AddWithValue(nazwaParametru, aRekordModele[i].FListaWartosci[j].ToString());
                             }
 
                             if (j != aRekordModele[i].FListaWartosci.Count() - 1)
@@ -137,9 +137,9 @@ namespace ImportExportXML.Classes.MSSql
                         }
                     }
                     sInsert = sInsert.TrimEnd(',', ' ') + ")";
-                    sqlFirebird.CommandText = sInsert;
+                    sqlComm.CommandText = sInsert;
                     conn.Open();
-                    sqlFirebird.ExecuteNonQuery();
+                    sqlComm.ExecuteNonQuery();
                     conn.Close();
                 }
             }

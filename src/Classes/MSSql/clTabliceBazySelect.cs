@@ -29,7 +29,7 @@ namespace ImportExportXML.Classes.MSSql
             sqlConn.Close();
         }
         
-        public static void PobierzListePolZBazyDlaTablicy(ListBox aListaPolBox, ListBox aListaTypoWPolBox, ListBox aListaDlugosciPolBox, 
+        public static void PobierzListePolZBazyDlaTablicy(ListBox aListaPolBox, ListBox aListaTypowPolBox, ListBox aListaDlugosciPolBox, 
                                                         String aConnStr, String aNazwaTablicy)
         {
             SqlConnection sqlConn = new SqlConnection(aConnStr);
@@ -53,7 +53,7 @@ namespace ImportExportXML.Classes.MSSql
             while (myData.Read())
             {
                 aListaPolBox.Items.Add(myData[0].ToString());
-                aListaTypoWPolBox.Items.Add(myData[1].ToString());
+                aListaTypowPolBox.Items.Add(myData[1].ToString());
                 aListaDlugosciPolBox.Items.Add(myData[2].ToString());
             }
             myData.Close();
